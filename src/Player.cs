@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour {
+
+    public GameObject GameWin;
+    bool isGameCompleted = false;
+
+    public void LevleComplete()
+    {
+        GameWin.SetActive(true);
+        Time.timeScale = 0.001f;
+
+	    AdsManager.Instance.ShowCustomBannerAtRight ();
+	    AdsManager.Instance.ShowInterstitial ();
+    }
+
+    void OnTriggerEnter(Collider obj)
+    {
+
+        if (obj.gameObject.tag == "EndPoint" && !isGameCompleted)
+        {
+            isGameCompleted = true;
+            // The win dialog opens one scaled second after the first EndPoint contact. Later
+            // contacts are ignored.
+            Invoke("LevleComplete", 1f);
+            print("Player");
+
+        }
+
+    }
+}
