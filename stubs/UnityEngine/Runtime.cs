@@ -69,13 +69,29 @@ namespace UnityEngine
     {
         public static int loadedLevel { get; private set; }
 
-        public static void LoadLevel(int index) => Host.pendingLoad = index;
+        public static void LoadLevel(int index)
+        {
+            if (InBuild(index))
+                Host.pendingLoad = index;
+        }
+
         public static void LoadLevel(string name) => LoadLevel(Host.Scenes.FindIndex(s => s.name == name));
 
         public static AsyncOperation LoadLevelAsync(int index)
         {
+            if (!InBuild(index))
+                return null;
             Host.loading = (new AsyncOperation(), index);
             return Host.loading.Value.operation;
+        }
+
+        // A scene that is not in the build list is not loaded; the engine logs an error instead.
+        static bool InBuild(int index)
+        {
+            if (index >= 0 && index < Host.Scenes.Count)
+                return true;
+            Host.Log($"Scene {index} couldn't be loaded: it is not in the build list");
+            return false;
         }
 
         internal static void Load(int index)
