@@ -119,7 +119,7 @@ public class game_gui : MonoBehaviour
         {
             Time.timeScale = 1;
 
-            Levels[1].SetActive(true);
+            Levels[0].SetActive(true);
             PlayerPrefs.SetInt("level", 1);
             PlayerPrefs.Save();
             CityEnv.SetActive(true);
@@ -484,8 +484,8 @@ public class game_gui : MonoBehaviour
             Controls.SetActive(true);
             hud.SetActive(true);
             Time.timeScale = 1;
-            // Resuming mutes audio no matter what the saved sound setting is.
-            AudioListener.pause = true;
+            // Resuming applies the saved sound setting: 1 mutes, anything else plays.
+            AudioListener.pause = PlayerPrefs.GetInt("sound") == 1;
 
             AdsManager.Instance.HideBanner();
             AdsManager.Instance.ShowBannerAtTop();
@@ -518,7 +518,7 @@ public class game_gui : MonoBehaviour
             hud.SetActive(true);
             Controls.SetActive(true);
             Time.timeScale = 1;
-            AudioListener.pause = true;
+            AudioListener.pause = PlayerPrefs.GetInt("sound") == 1;
 
             AdsManager.Instance.HideBanner();
             AdsManager.Instance.ShowBannerAtTop();
