@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's objects and components, not a rebuild: only the members that the
 // scripts call, plus what the host's part needs to lay out a scene.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -80,10 +81,21 @@ namespace UnityEngine
         public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Call(methodName));
         void StartCoroutine(IEnumerator routine) => Host.Step(this, routine);
 
-        // Calls a method of the script by name, private or public, as the engine's messages do.
-        internal object Call(string methodName, params object[] args) =>
-            GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                ?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
+        // Calls a method of the script by name, private or public, as the engine's messages do. An
+        // exception that the script throws is logged, and the frame goes on.
+        internal object Call(string methodName, params object[] args)
+        {
+            try
+            {
+                return GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    ?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
+            }
+            catch (Exception e)
+            {
+                Host.Log(e);
+                return null;
+            }
+        }
     }
 
     public class Transform : Component
