@@ -178,7 +178,8 @@ namespace UnityEngine
             objects.Remove(o);
         }
 
-        // The scripts' print goes to the player's log file, as the engine's does.
+        // The scripts' print goes to the player's log file, as the engine's does, new each run.
+        static Host() => File.Delete("Player.log");
         internal static void Log(object message) => File.AppendAllText("Player.log", message + Environment.NewLine);
     }
 }
