@@ -104,24 +104,24 @@ public static class Program
     static bool Command(string[] words)
     {
         string arg = words.Length > 1 ? words[1] : "";
-        switch (words.Length == 2 ? words[0] : words.Length == 3 ? words[0] + "3" : "")
+        switch (words.Length, words.FirstOrDefault())
         {
-            case "run" when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
+            case (2, "run") when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
                 Run(seconds);
                 return true;
-            case "key" when Enum.TryParse(arg, out KeyCode key) && Enum.IsDefined(key):
+            case (2, "key") when Enum.TryParse(arg, out KeyCode key) && Enum.IsDefined(key):
                 Host.Release(key);
                 return true;
-            case "click" when Find<game_gui>() != null && typeof(game_gui).GetMethod(arg, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes) != null:
+            case (2, "click") when Find<game_gui>() != null && typeof(game_gui).GetMethod(arg, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes) != null:
                 Click(arg);
                 return true;
-            case "reach" when Find<game_gui>() != null && GameObject.FindGameObjectWithTag(arg) is GameObject car:
+            case (2, "reach") when Find<game_gui>() != null && GameObject.FindGameObjectWithTag(arg) is GameObject car:
                 Reach(car);
                 return true;
-            case "load" when int.TryParse(arg, out int index) && index >= 0 && index < Host.Scenes.Count:
+            case (2, "load") when int.TryParse(arg, out int index) && index >= 0 && index < Host.Scenes.Count:
                 Load(index);
                 return true;
-            case "set3" when int.TryParse(words[2], out int value):
+            case (3, "set") when int.TryParse(words[2], out int value):
                 PlayerPrefs.SetInt(arg, value);
                 PlayerPrefs.Save();
                 return true;

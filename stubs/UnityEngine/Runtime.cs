@@ -16,7 +16,6 @@ namespace UnityEngine
         public override string ToString() => $"({x:0.###}, {y:0.###}, {z:0.###})";
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute
     {
     }
