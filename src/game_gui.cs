@@ -446,13 +446,13 @@ public class game_gui : MonoBehaviour
         }
 
 
-        // Escape opens or closes the pause panel, but timeScale is then forced back to 1. Opening
-        // the panel this way does not slow the game.
+        // Escape opens or closes the pause panel, as the pause button does. Time goes back to
+        // normal speed only when the panel closes.
         if (Input.GetKeyUp(KeyCode.Escape))
         {
             quit = true;
             onPause();
-            Time.timeScale = 1;
+            if (!pause) Time.timeScale = 1;
 
         }
     }

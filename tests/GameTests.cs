@@ -89,10 +89,9 @@ public class GameTests
         Assert.Equal("1:15", gui.TimeText.text);
         Host.Release(KeyCode.Escape);
         Program.Run(5);
-        Assert.Equal(1, Time.timeScale);
         Assert.Equal("1:15", gui.TimeText.text);
         Program.Click("onResume");
-        Program.Run(0.1f);
+        Program.Run(5);
         Assert.Equal("1:20", gui.TimeText.text);
     }
 
@@ -115,10 +114,13 @@ public class GameTests
         Program.Click("onResume");
         Assert.True(AudioListener.pause);
 
-        Host.Release(KeyCode.Escape);
-        Program.Run(0.02f);
-        Assert.True(gui.PausePanel.activeSelf);
-        Assert.Equal(1, Time.timeScale);
+        foreach (var paused in new[] { true, false })
+        {
+            Host.Release(KeyCode.Escape);
+            Program.Run(0.02f);
+            Assert.Equal(paused, gui.PausePanel.activeSelf);
+            Assert.Equal(paused ? 0.001f : 1, Time.timeScale);
+        }
     }
 
     [Fact]
