@@ -15,14 +15,16 @@ public class Opponent2 : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only the first EndPoint contact counts. The fail dialog opens one scaled second later.
+    /// Only the first EndPoint contact of the race counts, the player's or an opponent's. The fail
+    /// dialog opens one scaled second later.
     /// </summary>
     void OnTriggerEnter(Collider  obj)
     {
         
-        if (obj.gameObject.tag == "EndPoint" && !isGameOver)
+        if (obj.gameObject.tag == "EndPoint" && !isGameOver && !game_gui.levelcmoplete)
         {
             isGameOver = true;
+            game_gui.levelcmoplete = true;
             Invoke("LevleFailed1", 1f);
             print("opponent2");
 

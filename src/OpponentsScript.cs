@@ -14,15 +14,16 @@ public class OpponentsScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// This opponent reaching the EndPoint fails the race. The flag stops later contacts from
-    /// queuing more dialogs.
+    /// This opponent reaching the EndPoint first fails the race. The flags stop later contacts, and
+    /// a race the player or another opponent has already finished, from queuing more dialogs.
     /// </summary>
     void OnTriggerEnter(Collider  obj)
     {
-        if (obj.gameObject.tag == "EndPoint" && !isGameOver)
+        if (obj.gameObject.tag == "EndPoint" && !isGameOver && !game_gui.levelcmoplete)
         {
             print("EndPoint");
             isGameOver = true;
+            game_gui.levelcmoplete = true;
             Invoke("LevleFailed", 1f);
             print("opponent1");
 

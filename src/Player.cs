@@ -17,11 +17,12 @@ public class Player : MonoBehaviour {
     void OnTriggerEnter(Collider obj)
     {
 
-        if (obj.gameObject.tag == "EndPoint" && !isGameCompleted)
+        if (obj.gameObject.tag == "EndPoint" && !isGameCompleted && !game_gui.levelcmoplete)
         {
             isGameCompleted = true;
+            game_gui.levelcmoplete = true;
             // The win dialog opens one scaled second after the first EndPoint contact. Later
-            // contacts are ignored.
+            // contacts, and a race an opponent has already finished, are ignored.
             Invoke("LevleComplete", 1f);
             print("Player");
 

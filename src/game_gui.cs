@@ -34,7 +34,8 @@ public class game_gui : MonoBehaviour
 
     /// <summary>
     /// Static fields keep their values across scene reloads. Start resets coinAchive and
-    /// levelcmoplete, and each level branch sets targetcoin.
+    /// levelcmoplete, and each level branch sets targetcoin. The first car to reach the EndPoint,
+    /// the player's or an opponent's, sets levelcmoplete, so the race is settled only once.
     /// </summary>
     public static int coinAchive = 0;
     public static int targetcoin = 10;

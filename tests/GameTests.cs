@@ -128,7 +128,10 @@ public class GameTests
     {
         var gui = Race();
         Reach("Player");
-        Program.Run(0.9f);
+        Program.Run(0.5f);
+        Reach("Opponent1");
+        Reach("Opponent2");
+        Program.Run(0.4f);
         Assert.False(gui.WinDialogbox.activeSelf);
         Program.Run(0.2f);
         Assert.True(gui.WinDialogbox.activeSelf);
@@ -139,27 +142,32 @@ public class GameTests
         Reach("Player");
         Program.Run(1.5f);
         Assert.False(gui.WinDialogbox.activeSelf);
+        Assert.False(gui.OverDialogbox.activeSelf);
     }
 
     [Fact]
     public void Opponent_at_the_end_point_fails_the_race()
     {
-        var gui = Race(("level", 3));
-        Program.Run(3);
         foreach (var tag in new[] { "Opponent1", "Opponent3" })
         {
-            Time.timeScale = 1;
+            var gui = Race(("level", 3));
+            Program.Run(3);
             Reach(tag);
-            Program.Run(0.9f);
+            Program.Run(0.5f);
+            Reach("Player");
+            Program.Run(0.4f);
             Assert.False(gui.OverDialogbox.activeSelf);
             Program.Run(0.2f);
             Assert.True(gui.OverDialogbox.activeSelf);
             Assert.Equal(0.001f, Time.timeScale);
             Program.Click("Quitbutton");
             Assert.False(gui.OverDialogbox.activeSelf);
+            Time.timeScale = 1;
+            Program.Run(1);
+            Assert.False(gui.WinDialogbox.activeSelf);
         }
         Program.Click("OnFail");
-        Assert.True(gui.OverDialogbox.activeSelf);
+        Assert.True(Program.Find<game_gui>().OverDialogbox.activeSelf);
     }
 
     [Fact]
