@@ -57,9 +57,9 @@ public class game_gui : MonoBehaviour
     /// </summary>
     float TotalTime = 600f;
     /// <summary>
-    /// Countdown length in seconds. "F0" rounds, so 2.6 shows "3" and 1.4 shows "1".
+    /// Seconds left in the start countdown. "F0" rounds, so 2.6 shows "3" and 1.4 shows "1".
     /// </summary>
-    float timer2 = 3f;
+    float countdown = 3f;
     string[] levelname = { "Level 1", "Level 2", "Level 3", "Level 4", "Level 5", "Level 6", "Level 7", "Level 8", "Level 9", "Level 10", "Level 11" };
 
     void Awake()
@@ -238,16 +238,16 @@ public class game_gui : MonoBehaviour
     void Update()
     {
         // The countdown uses scaled deltaTime, so it runs only while timeScale is well above zero.
-        if (timer2 >= 1)
+        if (countdown >= 1)
         {
-            timer2 -= Time.deltaTime;
-            text2.text = timer2.ToString("F0");
+            countdown -= Time.deltaTime;
+            text2.text = countdown.ToString("F0");
         }
-        else if (timer2 >= 0 && timer2 < 1)
+        else if (countdown >= 0 && countdown < 1)
         {
             // This branch runs on every frame of the last second, so wait is scheduled again on
             // each of those frames. Repeat calls only set the same state again.
-            timer2 -= Time.deltaTime;
+            countdown -= Time.deltaTime;
             text2.text = "GO";
             Invoke("wait", 0.2f);
 
@@ -256,7 +256,7 @@ public class game_gui : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("level") == 1)
         {
-            // This runs once timer2 drops below 0. It runs again on every frame to look up
+            // This runs once countdown drops below 0. It runs again on every frame to look up
             // opponents by tag and start their hoMove. The active level must hold each tag it asks
             // for. A missing tag gives null here and an exception on GetComponent. Opponent counts
             // are: 2 on levels 1 and 2, 3 on levels 3 and 5, 4 on levels 4, 7 and 8, 5 on level 6,
