@@ -431,7 +431,7 @@ public class game_gui : MonoBehaviour
 
         // The text is drawn from the values computed on the previous frame. For example, 75.4 s
         // gives "1:15".
-        TimeText.text = string.Empty + displayMinutes.ToString() + ":" + displaySeconds.ToString("00");
+        TimeText.text = displayMinutes.ToString() + ":" + displaySeconds.ToString("00");
         if (!gameWin)
         {
             // Only a win stops the count. While paused it still advances, at about a thousandth of
